@@ -72,10 +72,11 @@ namespace Tests
         {
             var list = new AdvancedListBox { AcceptedFilesMaximum = 1 };
             list.AddItem("a");
-            var unanswered = Ui.Answer("OK");
-
-            list.AddItem("b");
-            list.AddItem("c");
+            var unanswered = Ui.Answer(() =>
+            {
+                list.AddItem("b");
+                list.AddItem("c");
+            }, "OK");
 
             Assert.Empty(unanswered);
             Assert.Equal(new[] { "0001:  a" }, Texts(list));

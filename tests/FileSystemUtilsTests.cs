@@ -45,9 +45,7 @@ namespace Tests
         public void CopyAsksBeforeOverwriting(string answer, string expected)
         {
             File.WriteAllText(target, "old");
-            var unanswered = Ui.Answer(answer);
-
-            FileSystemUtils.CopyWithOverwriteYesNoQuestion(null, source, target);
+            var unanswered = Ui.Answer(() => FileSystemUtils.CopyWithOverwriteYesNoQuestion(null, source, target), answer);
 
             Assert.Empty(unanswered);
             Assert.Equal(expected, File.ReadAllText(target));
@@ -73,9 +71,10 @@ namespace Tests
         public void CopyForAllReturnsTheAnswerToKeep(string[] answers, int expected, string content)
         {
             File.WriteAllText(target, "old");
-            var unanswered = Ui.Answer(answers);
+            var result = 0;
+            var unanswered = Ui.Answer(() => result = FileSystemUtils.CopyWithOverwriteYesNoCancelQuestion(null, source, target, 0), answers);
 
-            Assert.Equal(expected, FileSystemUtils.CopyWithOverwriteYesNoCancelQuestion(null, source, target, 0));
+            Assert.Equal(expected, result);
 
             Assert.Empty(unanswered);
             Assert.Equal(content, File.ReadAllText(target));

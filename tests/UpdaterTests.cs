@@ -13,9 +13,8 @@ namespace Tests
         [Fact]
         public void NewerVersionIsOfferedWithAQuestion()
         {
-            var unanswered = Ui.Answer("No");
-
-            var info = new Updater(Stub, StubCode).CheckForNewVersionWithGUI(new Version(1, 5));
+            ProductInfo info = null;
+            var unanswered = Ui.Answer(() => info = new Updater(Stub, StubCode).CheckForNewVersionWithGUI(new Version(1, 5)), "No");
 
             Assert.Empty(unanswered);
             Assert.Equal(new Version(2, 0, 0, 0), info.CurrentVer);

@@ -294,7 +294,7 @@ namespace DeepSound
                     ParrentForm.coder.Key = txbPass.Text;
                 }
             }
-            if (string.IsNullOrEmpty(ParrentForm.coder.EncoderOutputFilePath) || !Directory.Exists(txbOutput.Text))
+            if (string.IsNullOrEmpty(txbOutput.Text) || !Directory.Exists(txbOutput.Text))
             {
                 MessageBoxUtils.WarningOk(Resources.T025);
                 dontClose = true;
