@@ -22,7 +22,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Under Mono, Reset before the first read leaves an earlier run's saved values in place.
+        /// Saves the default values. Under Mono, Reset before the first read leaves an earlier
+        /// run's saved values in place.
         /// </summary>
         static void SaveDefaults()
         {
@@ -36,7 +37,6 @@ namespace Tests
         public void Dispose()
         {
             gui.Dispose();
-            SaveDefaults();
             Directory.Delete(folder, true);
         }
 
@@ -49,12 +49,12 @@ namespace Tests
         {
             return form =>
             {
-                var open = Ui.Find<Button>(form, b => b.Text.Replace("&", "") == "Open");
+                var open = Ui.Press("Open")(form);
                 if (open == null) return null;
                 return () =>
                 {
                     form.ActiveControl.Text = path;
-                    open.PerformClick();
+                    open();
                 };
             };
         }
