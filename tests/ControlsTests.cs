@@ -68,7 +68,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ListBoxStopsAtItsMaximumAndTellsOnce()
+        public void ListBoxStopsAtItsMaximumWithANotice()
         {
             var list = new AdvancedListBox { AcceptedFilesMaximum = 1 };
             list.AddItem("a");
