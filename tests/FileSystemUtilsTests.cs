@@ -60,6 +60,10 @@ namespace Tests
             File.Delete(target);
             Assert.Equal(0, FileSystemUtils.CopyWithOverwriteYesNoCancelQuestion(null, source, target, 0));
             Assert.Equal("new", File.ReadAllText(target));
+
+            File.Delete(target);
+            Assert.Equal(2, FileSystemUtils.CopyWithOverwriteYesNoCancelQuestion(null, source, target, 2));
+            Assert.Equal("new", File.ReadAllText(target));
         }
 
         [Theory]

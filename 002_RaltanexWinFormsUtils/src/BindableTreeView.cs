@@ -48,7 +48,7 @@ namespace Raltanex.WinFormsUtils
         /// <summary>
         /// Method that selects node by tag value.
         /// </summary>
-        private void SelectByTag(object tagObject, TreeNodeCollection nodes)
+        private bool SelectByTag(object tagObject, TreeNodeCollection nodes)
         {
             foreach (TreeNode node in nodes)
             {
@@ -57,16 +57,15 @@ namespace Raltanex.WinFormsUtils
                 if (node.Tag == tagObject)
                 {
                     this.SelectedNode = node;
-                    // The break only ends this level's loop. The recursion below does not report a
-                    // match, so an outer level keeps scanning siblings, and a later node with the
-                    // same tag can replace the selection.
-                    break;
+                    // The first match wins; the levels above stop scanning too.
+                    return true;
                 }
                
                 // search in child nodes
-                SelectByTag(tagObject, node.Nodes);
+                if (SelectByTag(tagObject, node.Nodes))
+                    return true;
             }
-
+            return false;
         }
 
         /// <summary>
@@ -92,8 +91,8 @@ namespace Raltanex.WinFormsUtils
         {
             // root instance properties
             var childInstancesCollection = (System.Collections.ICollection)childCollectionPropInfo.GetValue(rootInstance, null);
-            // A null display value throws here; the node is not created.
-            var displayText = displayPropInfo.GetValue(rootInstance, null).ToString();
+            // A null display value gives an empty text.
+            var displayText = Convert.ToString(displayPropInfo.GetValue(rootInstance, null));
 
             // here create root instance node and set as tag to create tree structure
             var instanceCurrentNode = parrentCollection.Add(displayText);

@@ -134,8 +134,9 @@ namespace Raltanex.WinFormsUtils
             }
 
 
-            // A previous result of 2 or -1 skips the copy and is passed through unchanged.
-            if (previousResult == 2 || previousResult == -1) // no for all ,cancel for all
+            // A previous result of 2 skips the copy over an existing file, -1 skips every copy; both
+            // are passed through unchanged.
+            if ((previousResult == 2 && File.Exists(destinantionFile)) || previousResult == -1) // no for all ,cancel for all
                 return previousResult;
 
 

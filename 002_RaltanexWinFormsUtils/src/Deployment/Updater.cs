@@ -50,7 +50,7 @@ namespace Raltanex.WinFormsUtils.Deployment {
         /// </summary>
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             if (this.lastProductInfo != null) {
-                if (MessageBoxUtils.QuestionYesNoFormat(string.Format(Resources.T003, this.lastProductInfo.ProductName), Resources.T004,
+                if (MessageBoxUtils.QuestionYesNoFormat(Resources.T003, Resources.T004,
                     this.lastProductInfo.ProductName, this.lastProductInfo.CurrentVer) == DialogResult.Yes) {
                     OpenDownloadPage(this.lastProductInfo.DownloadPage);
                 }
@@ -103,7 +103,7 @@ namespace Raltanex.WinFormsUtils.Deployment {
             // Unlike the async variant, failures here propagate to the caller.
             info = this.CheckForNewVersion(versionToCheck);
             if (info != null) {
-                if (MessageBoxUtils.QuestionYesNoFormat(string.Format(Resources.T003, info.ProductName), Resources.T004,
+                if (MessageBoxUtils.QuestionYesNoFormat(Resources.T003, Resources.T004,
                     info.ProductName, info.CurrentVer) == DialogResult.Yes) {
                     OpenDownloadPage(info.DownloadPage);
                 }

@@ -51,7 +51,7 @@ namespace Raltanex.WinFormsUtils.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} update ... {{0}}.
+        ///   Looks up a localized string similar to {1} update ... {0}.
         /// </summary>
         internal static string T003 {
             get {
