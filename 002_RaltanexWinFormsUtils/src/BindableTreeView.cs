@@ -30,7 +30,7 @@ namespace Raltanex.WinFormsUtils
         {
             // The control registers itself with the owning container, so disposing the container
             // also disposes this control.
-            container.Add((IComponent)this);
+            container.Add(this);
             this.InitializeComponent();
         }
 

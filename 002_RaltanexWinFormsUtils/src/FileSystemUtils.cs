@@ -41,8 +41,7 @@ namespace Raltanex.WinFormsUtils
                                 .Select(file => new { file, fileInfo = new FileInfo(file) });
 
             // Next we can continue querying:
-            var size = files.Sum(c => c.fileInfo.Length);
-            return size;
+            return files.Sum(c => c.fileInfo.Length);
         }
 
         /// <summary>

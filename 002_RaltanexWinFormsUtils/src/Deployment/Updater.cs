@@ -99,9 +99,8 @@ namespace Raltanex.WinFormsUtils.Deployment {
         }
 
         public ProductInfo CheckForNewVersionWithGUI(Version versionToCheck) {
-            ProductInfo info = null;
             // Unlike the async variant, failures here propagate to the caller.
-            info = this.CheckForNewVersion(versionToCheck);
+            ProductInfo info = this.CheckForNewVersion(versionToCheck);
             if (info != null) {
                 if (MessageBoxUtils.QuestionYesNoFormat(Resources.T003, Resources.T004,
                     info.ProductName, info.CurrentVer) == DialogResult.Yes) {
